@@ -62,7 +62,7 @@ namespace Obrotia.WashAndGo
 
         public string TaskName
         {
-            get { return TaskStatus; }
+            get { return taskName; }
         }
 
         public Image TaskImage

@@ -9,7 +9,6 @@ using Obrotia.PluginsFramework;
 using AbSettingsKeeper;
 using AbFlexTrans;
 using DevExpress.Skins;
-using Obrotia.PluginsFramework.ApplicationSettings;
 
 namespace Obrotia.WashAndGo
 {

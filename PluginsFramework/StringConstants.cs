@@ -1,0 +1,7 @@
+namespace Obrotia.Info
+{
+    public static class StringConstants
+    {
+        public const string ApplicationTitle = "WashAndGo";
+    }
+}
