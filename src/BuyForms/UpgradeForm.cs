@@ -38,7 +38,12 @@ namespace Obrotia.WashAndGo.BuyForms
 
         private void buttonBuy_Click(object sender, EventArgs e)
         {
-            Process.Start(ShopAddress + Uri.EscapeDataString(CheckInitAuto.affiliate));
+            string address = ShopAddress + Uri.EscapeDataString(CheckInitAuto.affiliate);
+            // Mono opens no address by itself: there the system's browser opener is asked.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", address);
+            else
+                Process.Start(address);
             Close();
         }
 
