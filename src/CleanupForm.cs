@@ -32,6 +32,7 @@ namespace Obrotia.WashAndGo
 
         public CleanupForm(List<IPluginDescription> plugins, bool scheduled, bool shutdown)
         {
+            DevExpress.LookAndFeel.UserLookAndFeel.Default.SetSkinStyle(Constants.SkinName);
             // Shows itself only while a browser runs, and returns once the user closed it.
             new BrowserClosingForm();
 
