@@ -41,6 +41,23 @@ namespace WashAndGo.Tests
         }
 
         [Fact]
+        public void Start_AsksForTheRegistrationFirstWhileUnregistered()
+        {
+            string[] before = TestSetup.Windows("Registration");
+            using (Process program = TestSetup.StartNewInstall(TestSetup.Install("install-new")))
+            {
+                try
+                {
+                    Assert.Single(TestSetup.WindowSizes("Registration", before));
+                }
+                finally
+                {
+                    program.Kill();
+                }
+            }
+        }
+
+        [Fact]
         public void OpenModule_ShowsThePluginScreen()
         {
             var plugins = new List<IPluginDescription> { new SampleCleanerPlugin { ButtonWidth = 90, ShowButton = true } };

@@ -30,6 +30,7 @@ namespace WashAndGo.Tests
                 if (Directory.Exists(Path.Combine(Home, folder)))
                     Directory.Delete(Path.Combine(Home, folder), true);
             }
+            Directory.CreateDirectory(Path.GetTempPath());
             LanguageManager.InitializeLanguageManager(ApplicationSettings.SettingsKeeper);
         }
 
@@ -87,6 +88,16 @@ namespace WashAndGo.Tests
         {
             ApplicationSettings.SettingsKeeper.SetEntry("AbLiteRegistration.wgopl", "tests@example.org");
             return Process.Start(new ProcessStartInfo("mono", "WashAndGo.exe " + argument) { UseShellExecute = false, WorkingDirectory = folder });
+        }
+
+        /// <summary>
+        /// Starts WashAndGo.exe with settings of its own in an empty folder, as on a new install.
+        /// </summary>
+        public static Process StartNewInstall(string folder)
+        {
+            var start = new ProcessStartInfo("mono", "WashAndGo.exe") { UseShellExecute = false, WorkingDirectory = folder };
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(folder, "config");
+            return Process.Start(start);
         }
 
         public static string[] Lines(string program, string arguments)
