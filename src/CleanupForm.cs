@@ -56,13 +56,21 @@ namespace Obrotia.WashAndGo
 
         private void Analyse()
         {
+            ShowResults(plugin => plugin.Analyse(), "CleanupForm.Found", "{0} items found.");
+        }
+
+        /// <summary>
+        /// Lists what every plugin returns, and the count in the status line.
+        /// </summary>
+        private void ShowResults(Func<IPluginDescription, List<string>> run, string statusKey, string statusText)
+        {
             listResults.Items.Clear();
             foreach (IPluginDescription plugin in plugins)
             {
-                foreach (string item in plugin.Analyse())
+                foreach (string item in run(plugin))
                     listResults.Items.Add(plugin.PluginName + ": " + item);
             }
-            lblStatus.Text = string.Format(LanguageManager.Instance.GetTranslation("CleanupForm.Found", "{0} items found."), listResults.Items.Count);
+            lblStatus.Text = string.Format(LanguageManager.Instance.GetTranslation(statusKey, statusText), listResults.Items.Count);
         }
 
         /// <summary>
@@ -72,13 +80,7 @@ namespace Obrotia.WashAndGo
         private void Clean()
         {
             buttonClean.Enabled = false;
-            listResults.Items.Clear();
-            foreach (IPluginDescription plugin in plugins)
-            {
-                foreach (string item in plugin.Clean())
-                    listResults.Items.Add(plugin.PluginName + ": " + item);
-            }
-            lblStatus.Text = string.Format(LanguageManager.Instance.GetTranslation("CleanupForm.Cleaned", "{0} items cleaned."), listResults.Items.Count);
+            ShowResults(plugin => plugin.Clean(), "CleanupForm.Cleaned", "{0} items cleaned.");
             ApplicationSettings.SettingsKeeper.SetEntry(LastCleanKey, DateTime.Now);
 
             if (shutdown)

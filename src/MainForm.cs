@@ -127,8 +127,9 @@ namespace Obrotia.WashAndGo
                 ApplicationCenterTask task = tasks[i];
                 if (!task.IsVisible)
                     continue;
-                var link = new LinkLabel { Text = task.TaskLink, AutoSize = true, Tag = i };
-                link.LinkClicked += delegate(object sender, LinkLabelLinkClickedEventArgs e) { taskLinkInvoker((int)((Control)sender).Tag); };
+                int taskIndex = i;
+                var link = new LinkLabel { Text = task.TaskLink, AutoSize = true };
+                link.LinkClicked += delegate { taskLinkInvoker(taskIndex); };
                 tableTasks.Controls.Add(new PictureBox { Image = task.TaskImage, Size = new Size(32, 32), SizeMode = PictureBoxSizeMode.Zoom }, 0, i);
                 tableTasks.Controls.Add(new Label { Text = task.TaskName, AutoSize = true, Font = new Font(Font, FontStyle.Bold) }, 1, i);
                 tableTasks.Controls.Add(new Label { Text = task.TaskStatus, AutoSize = true }, 2, i);
