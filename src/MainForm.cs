@@ -40,9 +40,6 @@ namespace Obrotia.WashAndGo
         public MainForm(List<IPluginDescription> plugins)
         {
             SplashScreen.ShowSplashScreen();
-            // CloseForm needs the splash screen, which its own thread creates and shows.
-            while (SplashScreen.SplashForm == null || !SplashScreen.SplashForm.Visible)
-                System.Threading.Thread.Sleep(10);
 
             this.plugins = plugins;
             displayPluginInvoker = new DisplayPluginInvoker(DisplayPlugin);

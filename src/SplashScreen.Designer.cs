@@ -30,14 +30,20 @@ namespace Obrotia.WashAndGo
 
         private static void ShowForm()
         {
-            frmSplash = new SplashScreen();
+            SplashScreen splash = new SplashScreen();
+            // The window is made on this thread, so the other threads can Invoke on it.
+            IntPtr handle = splash.Handle;
+            frmSplash = splash;
             Application.Run(frmSplash);
         }
 
         public static void CloseForm()
         {
-            frmSplash.isClosing = true;
-            frmSplash.timerOpacity.Enabled = true;
+            frmSplash.Invoke(new MethodInvoker(delegate
+            {
+                frmSplash.isClosing = true;
+                frmSplash.timerOpacity.Enabled = true;
+            }));
         }
 
         public static void ShowSplashScreen()
@@ -48,6 +54,8 @@ namespace Obrotia.WashAndGo
             ms_oThread = new System.Threading.Thread(new System.Threading.ThreadStart(SplashScreen.ShowForm));
             ms_oThread.IsBackground = true;
             ms_oThread.Start();
+            while (frmSplash == null)
+                System.Threading.Thread.Sleep(10);
         }
 
         public static void SetStatus(string newStatus)
@@ -55,7 +63,7 @@ namespace Obrotia.WashAndGo
             if (frmSplash == null)
                 return;
 
-            frmSplash.lblStatus.Text = newStatus;
+            frmSplash.Invoke(new MethodInvoker(delegate { frmSplash.lblStatus.Text = newStatus; }));
         }
         #endregion
 

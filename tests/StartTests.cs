@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Obrotia.PluginsFramework;
 using Obrotia.SamplePlugin;
@@ -67,6 +69,25 @@ namespace WashAndGo.Tests
                 TestSetup.Find<Button>(form, "buttonSampleCleaner").PerformClick();
                 Assert.NotEmpty(form.Controls.Find("SampleCleanerControl", true));
             }
+        }
+
+        [Fact]
+        public void SplashScreen_TakesTheStatusOnItsOwnThreadAndClosesWhenAskedRightAfterShowing()
+        {
+            // One splash screen a process: forget the one another test's MainForm showed.
+            FieldInfo shown = typeof(SplashScreen).GetField("frmSplash", BindingFlags.NonPublic | BindingFlags.Static);
+            shown.SetValue(null, null);
+            SplashScreen.ShowSplashScreen();
+            int statusThread = 0;
+            TestSetup.Find<Label>(SplashScreen.SplashForm, "lblStatus").TextChanged += delegate { statusThread = Thread.CurrentThread.ManagedThreadId; };
+            SplashScreen.SetStatus("Loading plugins...");
+            SplashScreen.CloseForm();
+            for (int i = 0; i < 100 && !SplashScreen.SplashForm.IsDisposed; i++)
+                Thread.Sleep(50);
+            Assert.True(SplashScreen.SplashForm.IsDisposed);
+            Assert.NotEqual(0, statusThread);
+            Assert.NotEqual(Thread.CurrentThread.ManagedThreadId, statusThread);
+            shown.SetValue(null, null);
         }
 
         [Fact]
