@@ -117,7 +117,8 @@ namespace Obrotia.WashAndGo
                 texts.GetTranslation("MainForm.FullVersionTask", "Full version"), bought, Resources.buy_now, false,
                 bought ? texts.GetTranslation("MainForm.FullVersion", "Full version bought") : texts.GetTranslation("MainForm.TestVersion", "Test version")));
 
-            tableTasks.Controls.Clear();
+            while (tableTasks.Controls.Count > 0)
+                tableTasks.Controls[0].Dispose();
             tableTasks.RowCount = tasks.Count;
             for (int i = 0; i < tasks.Count; i++)
             {
