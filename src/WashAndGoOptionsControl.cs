@@ -80,13 +80,13 @@ namespace Obrotia.WashAndGo
                 radioGroupShowJetDog.SelectedIndex = 0;
             }
 
-            AbSettingsKeeper.SettingEntry e = Obrotia.PluginsFramework.ApplicationSettings.SettingsKeeper.GetEntry("PluginsFramework.ShowInfoBar");
+            AbSettingsKeeper.SettingEntry showInfoBarEntry = Obrotia.PluginsFramework.ApplicationSettings.SettingsKeeper.GetEntry("PluginsFramework.ShowInfoBar");
             
 			// This entry is stored inverted: "True" unchecks Show InfoBar, and SaveSettings writes
 			// the negated check state. A missing entry shows the bar.
-			if (e != null)
+			if (showInfoBarEntry != null)
 			{
-				if (e.Value == "True") checkEditShowInfoBar.Checked = false;
+				if (showInfoBarEntry.Value == "True") checkEditShowInfoBar.Checked = false;
 				else checkEditShowInfoBar.Checked = true; 
 			}
 			else
@@ -94,13 +94,13 @@ namespace Obrotia.WashAndGo
 				checkEditShowInfoBar.Checked = true; 
 			}
 
-			AbSettingsKeeper.SettingEntry e2 = settingsKeeper.GetEntry("WashAndGo.ShowWelcomeScreen");
+			AbSettingsKeeper.SettingEntry showWelcomeScreenEntry = settingsKeeper.GetEntry("WashAndGo.ShowWelcomeScreen");
 
 			// Only the exact text "True" checks the box, so "true" unchecks it. A missing entry
 			// shows the welcome screen.
-			if (e2 != null)
+			if (showWelcomeScreenEntry != null)
 			{
-				if (e2.Value == "True") checkEditShowWelcomeScreen.Checked = true;
+				if (showWelcomeScreenEntry.Value == "True") checkEditShowWelcomeScreen.Checked = true;
 				else checkEditShowWelcomeScreen.Checked = false;
 			}
 			else
