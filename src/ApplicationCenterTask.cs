@@ -83,8 +83,7 @@ namespace Obrotia.WashAndGo
                 {
                     // The settings entry is read on every get, so the indicator follows the
                     // current settings and is not cached.
-                    SettingsKeeper keeper = ApplicationSettings.SettingsKeeper;
-                    SettingEntry entry = keeper.GetEntry(taskKey);
+                    SettingEntry entry = ApplicationSettings.SettingsKeeper.GetEntry(taskKey);
 
                     if (entry != null)
                     {
