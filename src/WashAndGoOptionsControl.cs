@@ -109,10 +109,8 @@ namespace Obrotia.WashAndGo
 			}
 
 
-			DevExpress.Skins.SkinContainerCollection collection = DevExpress.Skins.SkinManager.Default.Skins;
-
 			// The list must be filled before the active skin name is selected below.
-			foreach (SkinContainer skin in collection)
+			foreach (SkinContainer skin in SkinManager.Default.Skins)
 			{
 				cboSkinNames.Properties.Items.Add(skin.SkinName); 
 			}
